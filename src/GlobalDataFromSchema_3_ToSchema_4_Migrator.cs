@@ -28,8 +28,8 @@ namespace Torrimex.Navsuite.DataMigration
 		public static bool Migrate(DirectoryInfo migrationFromSubdirectory,
 										DirectoryInfo migrationToSubdirectory)
 		{
-            // Return value.
-            bool success = false;
+            // Set when a file fails to update.
+            bool failed = false;
 
 			// Do the generic migration first.
 			GenericMigrator.Migrate(migrationFromSubdirectory, migrationToSubdirectory, SchemaDataType);
@@ -90,13 +90,13 @@ namespace Torrimex.Navsuite.DataMigration
                     DataMigrationLogHelper.LogMessage(message);
                     // Records the failure without stopping the loop, so the remaining files are
                     // still processed.
-                    success = true;
+                    failed = true;
                 }
             }
 
 			// Returns false if any file in the destination directory threw while being updated,
 			// and true otherwise.
-			return !success;
+			return !failed;
 		}
 	}
 }
